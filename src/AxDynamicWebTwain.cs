@@ -1,6 +1,178 @@
 namespace AxDYNAMICWEBTWAINCTRLLib
 {
         /// <summary>
+        /// The control's class id is the interop coclass's GUID, so the real interop gives the real id.
+        /// </summary>
+        public class AxDynamicWebTwain : System.Windows.Forms.AxHost
+        {
+            private AxDynamicWebTwainEventMulticaster eventMulticaster;
+            private System.Windows.Forms.AxHost.ConnectionPointCookie cookie;
+
+            public AxDynamicWebTwain() : base(typeof(DYNAMICWEBTWAINCTRLLib.DynamicWebTwainClass).GUID.ToString())
+            {
+            }
+
+            public event System.EventHandler OnPostTransfer;
+            public event System.EventHandler OnPreTransfer;
+            public event System.EventHandler OnPreAllTransfers;
+            public event System.EventHandler OnPostAllTransfers;
+            public event System.EventHandler OnTransferError;
+            public event System.EventHandler OnTransferCancelled;
+            public new event _IDynamicWebTwainEvents_OnMouseClickEventHandler OnMouseClick;
+            public new event _IDynamicWebTwainEvents_OnMouseMoveEventHandler OnMouseMove;
+            public event _IDynamicWebTwainEvents_OnInternetTransferPercentageEventHandler OnInternetTransferPercentage;
+            public event _IDynamicWebTwainEvents_OnMouseRightClickEventHandler OnMouseRightClick;
+            public new event _IDynamicWebTwainEvents_OnMouseDoubleClickEventHandler OnMouseDoubleClick;
+            public event _IDynamicWebTwainEvents_OnTopImageInTheViewChangedEventHandler OnTopImageInTheViewChanged;
+            public event _IDynamicWebTwainEvents_OnImageAreaSelectedEventHandler OnImageAreaSelected;
+            public event _IDynamicWebTwainEvents_OnImageAreaDeselectedEventHandler OnImageAreaDeselected;
+            public event _IDynamicWebTwainEvents_OnInternetTransferPercentageExEventHandler OnInternetTransferPercentageEx;
+            public event _IDynamicWebTwainEvents_OnPostLoadEventHandler OnPostLoad;
+
+            /// <summary>
+            /// Connects the sink to the hosted control; DetachSink disconnects it, so a control whose
+            /// handle is made again is not advised twice.
+            /// </summary>
+            protected override void CreateSink()
+            {
+                this.eventMulticaster = new AxDynamicWebTwainEventMulticaster(this);
+                this.cookie = new System.Windows.Forms.AxHost.ConnectionPointCookie(this.GetOcx(), this.eventMulticaster, typeof(DYNAMICWEBTWAINCTRLLib._IDynamicWebTwainEvents));
+            }
+
+            protected override void DetachSink()
+            {
+                this.cookie.Disconnect();
+            }
+
+            internal void RaiseOnOnPostTransfer(object sender, System.EventArgs e)
+            {
+                if (this.OnPostTransfer != null)
+                {
+                    this.OnPostTransfer(sender, e);
+                }
+            }
+
+            internal void RaiseOnOnPreTransfer(object sender, System.EventArgs e)
+            {
+                if (this.OnPreTransfer != null)
+                {
+                    this.OnPreTransfer(sender, e);
+                }
+            }
+
+            internal void RaiseOnOnPreAllTransfers(object sender, System.EventArgs e)
+            {
+                if (this.OnPreAllTransfers != null)
+                {
+                    this.OnPreAllTransfers(sender, e);
+                }
+            }
+
+            internal void RaiseOnOnPostAllTransfers(object sender, System.EventArgs e)
+            {
+                if (this.OnPostAllTransfers != null)
+                {
+                    this.OnPostAllTransfers(sender, e);
+                }
+            }
+
+            internal void RaiseOnOnTransferError(object sender, System.EventArgs e)
+            {
+                if (this.OnTransferError != null)
+                {
+                    this.OnTransferError(sender, e);
+                }
+            }
+
+            internal void RaiseOnOnTransferCancelled(object sender, System.EventArgs e)
+            {
+                if (this.OnTransferCancelled != null)
+                {
+                    this.OnTransferCancelled(sender, e);
+                }
+            }
+
+            internal void RaiseOnOnMouseClick(object sender, _IDynamicWebTwainEvents_OnMouseClickEvent e)
+            {
+                if (this.OnMouseClick != null)
+                {
+                    this.OnMouseClick(sender, e);
+                }
+            }
+
+            internal void RaiseOnOnMouseMove(object sender, _IDynamicWebTwainEvents_OnMouseMoveEvent e)
+            {
+                if (this.OnMouseMove != null)
+                {
+                    this.OnMouseMove(sender, e);
+                }
+            }
+
+            internal void RaiseOnOnInternetTransferPercentage(object sender, _IDynamicWebTwainEvents_OnInternetTransferPercentageEvent e)
+            {
+                if (this.OnInternetTransferPercentage != null)
+                {
+                    this.OnInternetTransferPercentage(sender, e);
+                }
+            }
+
+            internal void RaiseOnOnMouseRightClick(object sender, _IDynamicWebTwainEvents_OnMouseRightClickEvent e)
+            {
+                if (this.OnMouseRightClick != null)
+                {
+                    this.OnMouseRightClick(sender, e);
+                }
+            }
+
+            internal void RaiseOnOnMouseDoubleClick(object sender, _IDynamicWebTwainEvents_OnMouseDoubleClickEvent e)
+            {
+                if (this.OnMouseDoubleClick != null)
+                {
+                    this.OnMouseDoubleClick(sender, e);
+                }
+            }
+
+            internal void RaiseOnOnTopImageInTheViewChanged(object sender, _IDynamicWebTwainEvents_OnTopImageInTheViewChangedEvent e)
+            {
+                if (this.OnTopImageInTheViewChanged != null)
+                {
+                    this.OnTopImageInTheViewChanged(sender, e);
+                }
+            }
+
+            internal void RaiseOnOnImageAreaSelected(object sender, _IDynamicWebTwainEvents_OnImageAreaSelectedEvent e)
+            {
+                if (this.OnImageAreaSelected != null)
+                {
+                    this.OnImageAreaSelected(sender, e);
+                }
+            }
+
+            internal void RaiseOnOnImageAreaDeselected(object sender, _IDynamicWebTwainEvents_OnImageAreaDeselectedEvent e)
+            {
+                if (this.OnImageAreaDeselected != null)
+                {
+                    this.OnImageAreaDeselected(sender, e);
+                }
+            }
+
+            internal void RaiseOnOnInternetTransferPercentageEx(object sender, _IDynamicWebTwainEvents_OnInternetTransferPercentageExEvent e)
+            {
+                if (this.OnInternetTransferPercentageEx != null)
+                {
+                    this.OnInternetTransferPercentageEx(sender, e);
+                }
+            }
+
+            internal void RaiseOnOnPostLoad(object sender, _IDynamicWebTwainEvents_OnPostLoadEvent e)
+            {
+                if (this.OnPostLoad != null)
+                {
+                    this.OnPostLoad(sender, e);
+                }
+            }
+        }
+        /// <summary>
         /// One handler delegate per control event that carries data; each receives the matching
         /// event class below.
         /// </summary>
